@@ -43,9 +43,8 @@ namespace KeepTheSecrets
 
             SettingManager();
 
-            // Forces the static option to 0 (enabled) at load, regardless of the stored config
-            // value.
-            KeepSecrest_OnValueChanged(0);
+            // Sets the static option from the stored config value, as the slider starts.
+            KeepSecrest_OnValueChanged(ConfigKeepSecrets.Value ? 0 : 1);
 
 
             // Patches are applied only after the option is set, so neither patch runs before
