@@ -43,7 +43,7 @@ namespace KeepTheSecrets
 
             SettingManager();
 
-            // Sets the static option from the stored config value, as the slider starts.
+            // Sets the option from the stored config value, as the slider starts.
             KeepSecrest_OnValueChanged(ConfigKeepSecrets.Value ? 0 : 1);
 
 
@@ -60,6 +60,6 @@ namespace KeepTheSecrets
         //presumably used for loading the settings when game starts
         public static ConfigEntry<bool> ConfigKeepSecrets;
         //called when the slider value changes
-        public void KeepSecrest_OnValueChanged(int value) { value_keepSecrets = value; }
+        public void KeepSecrest_OnValueChanged(int value) { value_keepSecrets = value; ConfigKeepSecrets.Value = value == 0; }
     }
 }

@@ -8,7 +8,7 @@ namespace BepInEx
 {
     public class BaseUnityPlugin : MonoBehaviour
     {
-        public readonly ConfigFile Config = new ConfigFile();
+        public ConfigFile Config = new ConfigFile();
     }
 
     public class BepInPlugin : Attribute

@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class ServiceLocator : MonoBehaviour
 {
-    private static object[] services = new object[0];
+    private static object[] services = { };
 
     private void Awake()
     {

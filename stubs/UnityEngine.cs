@@ -26,7 +26,7 @@ namespace UnityEngine
 
     public class Component
     {
-        internal static readonly List<Component> components = new List<Component>();
+        internal static List<Component> components = new List<Component>();
         public GameObject gameObject;
 
         public static T FindObjectOfType<T>() { return components.OfType<T>().FirstOrDefault(); }
@@ -35,7 +35,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
-        private static readonly List<IEnumerator> routines = new List<IEnumerator>();
+        private static List<IEnumerator> routines = new List<IEnumerator>();
 
         public void StartCoroutine(IEnumerator routine)
         {
@@ -51,7 +51,7 @@ namespace UnityEngine
 
     public class WaitUntil
     {
-        public readonly Func<bool> predicate;
+        public Func<bool> predicate;
 
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
     }

@@ -4,8 +4,8 @@ using Xunit;
 
 public class Tests
 {
-    private static readonly string atLoad;
-    private static readonly SettingsInstance setting;
+    private static string atLoad;
+    private static SettingsInstance setting;
 
     static Tests()
     {
@@ -39,6 +39,7 @@ public class Tests
     {
         setting.ChangeValue(0);
         Assert.Equal(0, KeepTheSecretsInit.value_keepSecrets);
+        Assert.True(KeepTheSecretsInit.ConfigKeepSecrets.Value);
     }
 
     [Fact]
