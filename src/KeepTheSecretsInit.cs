@@ -21,7 +21,7 @@ namespace KeepTheSecrets
             // Slider index 0 is "Enabled" and 1 is "Disabled", so a true config value maps to 0.
             ObletixModUtilities.CreateSetting(false, SettingsType.Slider, "Keep Secret Spots on Maps", "Keep secrets",
                 "KTS_TOOLTIP", "GAMEPLAY", 0f, ConfigKeepSecrets.Value ? 0 : 1,
-                new string[] { "Enabled", "Disabled" }, 0f, 1f).OnValueChanged += KeepSecrest_OnValueChanged;
+                new string[] { "Enabled", "Disabled" }, 0f, 1f).OnValueChanged += KeepSecrets_OnValueChanged;
         }
 
         private void Awake()
@@ -44,7 +44,7 @@ namespace KeepTheSecrets
             SettingManager();
 
             // Sets the option from the stored config value, as the slider starts.
-            KeepSecrest_OnValueChanged(ConfigKeepSecrets.Value ? 0 : 1);
+            KeepSecrets_OnValueChanged(ConfigKeepSecrets.Value ? 0 : 1);
 
 
             // Patches are applied only after the option is set, so neither patch runs before
@@ -60,6 +60,6 @@ namespace KeepTheSecrets
         //presumably used for loading the settings when game starts
         public static ConfigEntry<bool> ConfigKeepSecrets;
         //called when the slider value changes
-        public void KeepSecrest_OnValueChanged(int value) { value_keepSecrets = value; ConfigKeepSecrets.Value = value == 0; }
+        public void KeepSecrets_OnValueChanged(int value) { value_keepSecrets = value; ConfigKeepSecrets.Value = value == 0; }
     }
 }
