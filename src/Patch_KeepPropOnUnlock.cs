@@ -13,23 +13,23 @@ namespace KeepTheSecrets
             // that logic hid it; skipped when the option is 1 (disabled).
             if (KeepTheSecretsInit.value_keepSecrets == 0)
             {
-                Renderer[] rArr = __instance.m_secretObject.GetComponentsInChildren<Renderer>();
-                for (int i = 0; i < rArr.Length; i++)
+                Renderer[] renderers = __instance.m_secretObject.GetComponentsInChildren<Renderer>();
+                for (int i = 0; i < renderers.Length; i++)
                 {
                     // Renderer.materials hands back per-renderer instances, so edits must be
                     // written back below to take effect.
-                    Material[] rArrMaterials = rArr[i].materials;
-                    for (int j = 0; j < rArrMaterials.Length; j++)
+                    Material[] materials = renderers[i].materials;
+                    for (int j = 0; j < materials.Length; j++)
                     {
                         // Only materials with an emission colour get the keyword turned off,
                         // dimming the glow.
-                        if (rArrMaterials[j].HasProperty("_EmissionColor"))
+                        if (materials[j].HasProperty("_EmissionColor"))
                         {
-                            rArrMaterials[j].DisableKeyword("_EMISSION");
+                            materials[j].DisableKeyword("_EMISSION");
                         }
 
                     }
-                    rArr[i].materials = rArrMaterials;
+                    renderers[i].materials = materials;
 
                 }
                 __instance.m_secretObject.gameObject.SetActive(true);
