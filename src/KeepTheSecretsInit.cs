@@ -1,6 +1,5 @@
 using System.Collections;
 using UFoxLib;
-using System.Runtime.CompilerServices;
 using BepInEx;
 using BepInEx.Configuration;
 using HarmonyLib;

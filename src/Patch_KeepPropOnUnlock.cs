@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace KeepTheSecrets
 {
-    [HarmonyPatch(typeof(SecretUnlock), "UnlockSecret", null)]
+    [HarmonyPatch(typeof(SecretUnlock), "UnlockSecret")]
     internal class Patch_KeepPropOnUnlock
     {
         [HarmonyPostfix]

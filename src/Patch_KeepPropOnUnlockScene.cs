@@ -1,9 +1,8 @@
 using HarmonyLib;
-using KeepTheSecrets;
 
 namespace KeepTheSecrets
 {
-    [HarmonyPatch(typeof(SecretUnlock), "Awake", null)]
+    [HarmonyPatch(typeof(SecretUnlock), "Awake")]
     internal class Patch_KeepPropOnUnlockScene
     {
         [HarmonyPrefix]
